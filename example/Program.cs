@@ -8,6 +8,7 @@ switch (args.FirstOrDefault ()) {
 case "CarShop":
 	CarShop shop = Scenes.CarShop ();
 	AnimationPlayer arrows = GameObject.Find ("ArrowButtons").GetComponent<AnimationPlayer> ();
+	Animation clips = arrows.GetComponent<Animation> ();
 	BindingFlags clicks = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
 	string line = "";
 	while (line != null) {
@@ -21,7 +22,6 @@ case "CarShop":
 		else if (line != "")
 			Console.WriteLine ("unknown: " + line);
 		Engine.Frame (1f / 60);
-		Animation clips = arrows.GetComponent<Animation> ();
 		Console.WriteLine ("shown: " + string.Join (" ", Engine.objects.Where (o => o.activeInHierarchy).Select (o => o.name))
 			+ " | cash: " + shop.CashTExt.text + " | OPPONENT_CAR: " + PlayerPrefs.GetInt ("OPPONENT_CAR", 0)
 			+ " | clips: " + string.Join (" ", clips.played));
