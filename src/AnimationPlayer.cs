@@ -20,6 +20,8 @@ public class AnimationPlayer : MonoBehaviour
 	public void buttonAnim () 
 	{
 		GetComponent<Animation> ().Play ("RightButton");
+		// A layer of its own, so that this Play leaves the right clip playing.
+		GetComponent<Animation> ()["LeftButton"].layer = 1;
 		GetComponent<Animation> ().Play ("LeftButton");
 	}
 }

@@ -23,8 +23,7 @@ public class FakeLoadingAds : MonoBehaviour {
         // seconds it shows 90%.
         if(Timer < Sec) 
             LoadingText.text = string.Empty + (int)Timer * 18 + "%";
-        // This threshold is fixed at six seconds, separate from Sec.
-        if (Timer > 6)
+        if (Timer > Sec)
             Once = true;
 
         if (Once)

@@ -160,11 +160,28 @@ namespace UnityEngine
 
 	public class Animation : Component
 	{
+		// The clips playing, in the order started.
 		public List<string> played = new List<string> ();
+		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState> ();
 
+		public AnimationState this[string name] {
+			get {
+				if (!states.ContainsKey (name))
+					states[name] = new AnimationState ();
+				return states[name];
+			}
+		}
+
+		// As by default: stops the other clips on the clip's layer.
 		public void Play (string animation) {
+			played.RemoveAll (p => this[p].layer == this[animation].layer);
 			played.Add (animation);
 		}
+	}
+
+	public class AnimationState
+	{
+		public int layer;
 	}
 
 	public struct Vector3
