@@ -24,8 +24,8 @@ case "CarShop":
 		Engine.Frame (1f / 60);
 		Console.WriteLine ("shown: " + string.Join (" ", Engine.objects.Where (o => o.activeInHierarchy).Select (o => o.name))
 			+ " | cash: " + shop.CashTExt.text + " | OPPONENT_CAR: " + PlayerPrefs.GetInt ("OPPONENT_CAR", 0)
-			+ " | clips: " + string.Join (" ", clips.played));
-		clips.played.Clear ();
+			+ " | clips: " + string.Join (" ", clips.playing));
+		clips.playing.Clear ();
 		line = Application.requestedLevel == null ? Console.ReadLine () : null;
 	}
 	break;

@@ -161,7 +161,7 @@ namespace UnityEngine
 	public class Animation : Component
 	{
 		// The clips playing, in the order started.
-		public List<string> played = new List<string> ();
+		public List<string> playing = new List<string> ();
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState> ();
 
 		public AnimationState this[string name] {
@@ -174,8 +174,8 @@ namespace UnityEngine
 
 		// As by default: stops the other clips on the clip's layer.
 		public void Play (string animation) {
-			played.RemoveAll (p => this[p].layer == this[animation].layer);
-			played.Add (animation);
+			playing.RemoveAll (p => this[p].layer == this[animation].layer);
+			playing.Add (animation);
 		}
 	}
 

@@ -199,7 +199,7 @@ public class ScriptTests {
 		Load ();
 		AnimationPlayer arrows = GameObject.Find ("ArrowButtons").GetComponent<AnimationPlayer> ();
 		arrows.buttonAnim ();
-		Assert.Equal (new[] { "RightButton", "LeftButton" }, arrows.GetComponent<Animation> ().played);
+		Assert.Equal (new[] { "RightButton", "LeftButton" }, arrows.GetComponent<Animation> ().playing);
 	}
 
 	[Fact]
